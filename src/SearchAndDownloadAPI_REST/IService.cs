@@ -1,0 +1,16 @@
+using System.ServiceModel;
+using System.ServiceModel.Web;
+
+namespace SearchAndDownloadAPI_REST
+{
+    /// <summary>
+    /// REST contract of the service; requests and answers are bare JSON bodies.
+    /// </summary>
+    [ServiceContract]
+    public interface IService
+    {
+        [OperationContract]
+        [WebInvoke(Method = "POST", UriTemplate = "Search", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.Bare)]
+        clsOmniDocsSearchRes Search(clsOmniSearchReq request);
+    }
+}
