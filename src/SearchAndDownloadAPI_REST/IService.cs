@@ -12,5 +12,9 @@ namespace SearchAndDownloadAPI_REST
         [OperationContract]
         [WebInvoke(Method = "POST", UriTemplate = "Search", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.Bare)]
         clsOmniDocsSearchRes Search(clsOmniSearchReq request);
+
+        [OperationContract]
+        [WebInvoke(Method = "POST", UriTemplate = "Download", RequestFormat = WebMessageFormat.Json, ResponseFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.Bare)]
+        clsOmniDocsDownloadResponse Download(clsOmniDownloadReq request);
     }
 }

@@ -7,7 +7,7 @@ using Newtonsoft.Json;
 namespace SearchAndDownloadAPI_REST
 {
     /// <summary>
-    /// Passes searches on to the document archive and maps its answers to the service's contracts.
+    /// Passes searches and downloads on to the document archive and maps its answers to the service's contracts.
     /// </summary>
     public class Service : IService
     {
@@ -93,6 +93,56 @@ namespace SearchAndDownloadAPI_REST
                 return SearchFailed(result, "-1", ex.Message);
             }
             return result;
+        }
+
+        public clsOmniDocsDownloadResponse Download(clsOmniDownloadReq request)
+        {
+            clsOmniDocsDownloadResponse result = new clsOmniDocsDownloadResponse { DownloadResponse = new List<Downloadresponse>() };
+            foreach (Downloadrequest entry in request.DownloadRequest)
+            {
+                Downloadresponse download = new Downloadresponse { downloadGlobalId = entry.GlobalId, downloadOmniDocImageIndex = entry.OmniDocImageIndex, downloadFileName = entry.FileName };
+                try
+                {
+                    OmniDocsDownloadRequest downloadRequest = new OmniDocsDownloadRequest
+                    {
+                        NGOGetDocumentBDO = new NGOGetDocumentBDO
+                        {
+                            cabinetName = ConfigurationManager.AppSettings["CabinetName"],
+                            docIndex = entry.OmniDocImageIndex,
+                            versionNo = "",
+                            userName = ConfigurationManager.AppSettings["UserName"],
+                            userPassword = ConfigurationManager.AppSettings["UserPassword"],
+                            userDBId = ConfigurationManager.AppSettings["UserDBId"]
+                        }
+                    };
+                    string response = "";
+                    if (!new APIRequest().callApi(ConfigurationManager.AppSettings["DownloadUrl"], JsonConvert.SerializeObject(downloadRequest), ref response))
+                    {
+                        download.Error = DownloadError("-1", response);
+                    }
+                    else
+                    {
+                        NGOGetDocumentBDOResponse document = JsonConvert.DeserializeObject<OmniDocsDownloadResponse>(response).NGOGetDocumentBDOResponse;
+                        if (document.statusCode == "0")
+                        {
+                            download.downloadByteArray = document.docContent;
+                        }
+                        download.Error = DownloadError(document.statusCode, document.message);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    new Errlog().LogErr("SearchAndDownloadAPI_REST", "Service", "Download", ex.Message, "");
+                    download.Error = DownloadError("-1", ex.Message);
+                }
+                result.DownloadResponse.Add(download);
+            }
+            return result;
+        }
+
+        private static List<downloadError> DownloadError(string code, string message)
+        {
+            return new List<downloadError> { new downloadError { downloadCode = code, downloadDescription = message } };
         }
 
         private static clsOmniDocsSearchRes SearchFailed(clsOmniDocsSearchRes result, string code, string message)

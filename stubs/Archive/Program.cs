@@ -1,5 +1,6 @@
 // Stand-in for the document archive server, which can't be had here: an HttpListener over the
-// documents in documents/index.json that answers POST /executeAPIJSON (document search).
+// documents in documents/index.json that answers POST /executeAPIJSON (document search) and
+// POST /getDocumentJSON (document content by image index).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -8,6 +9,7 @@ using System.Net;
 using System.Text;
 using System.Threading;
 using Newtonsoft.Json;
+using SearchAndDownloadAPI_REST;
 
 namespace Stubs.Archive
 {
@@ -50,6 +52,10 @@ namespace Stubs.Archive
                 if (context.Request.HttpMethod == "POST" && context.Request.Url.AbsolutePath == "/executeAPIJSON")
                 {
                     answer = Search(JsonConvert.DeserializeObject<SearchdocumentRequest>(body));
+                }
+                else if (context.Request.HttpMethod == "POST" && context.Request.Url.AbsolutePath == "/getDocumentJSON")
+                {
+                    answer = GetDocument(JsonConvert.DeserializeObject<OmniDocsDownloadRequest>(body).NGOGetDocumentBDO.docIndex);
                 }
                 else
                 {
@@ -106,6 +112,27 @@ namespace Stubs.Archive
                             SearchResults = hits.Count > 0 ? new SearchResults_res { SearchResult = hits } : null
                         }
                     }
+                }
+            };
+        }
+
+        private static OmniDocsDownloadResponse GetDocument(string docIndex)
+        {
+            Document_res document = Documents().FirstOrDefault(d => d.ISIndex.Split('#')[0] == docIndex);
+            if (document == null)
+            {
+                return new OmniDocsDownloadResponse { NGOGetDocumentBDOResponse = new NGOGetDocumentBDOResponse { statusCode = "1", message = "Document " + docIndex + " not found" } };
+            }
+            byte[] content = File.ReadAllBytes(Path.Combine(Folder, document.DocumentName));
+            return new OmniDocsDownloadResponse
+            {
+                NGOGetDocumentBDOResponse = new NGOGetDocumentBDOResponse
+                {
+                    statusCode = "0",
+                    docContent = Convert.ToBase64String(content),
+                    documentName = document.DocumentName,
+                    documentSize = content.Length.ToString(),
+                    documentType = Path.GetExtension(document.DocumentName).TrimStart('.')
                 }
             };
         }

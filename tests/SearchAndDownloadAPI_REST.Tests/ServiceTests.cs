@@ -1,5 +1,6 @@
 using System;
 using System.Configuration;
+using System.IO;
 using System.Net;
 using System.ServiceModel.Web;
 using Newtonsoft.Json.Linq;
@@ -72,5 +73,21 @@ public class ServiceTests : IDisposable
 
         Assert.Single(failed);
         Assert.NotEqual("0", (string)failed[0]["Error"][0]["Code"]);
+    }
+
+    [Fact]
+    public void Download_GivesEachEntryItsContentOrItsOwnError()
+    {
+        JArray downloads = (JArray)Post("Download", "{\"DownloadRequest\":[{\"GlobalId\":\"G1\",\"OmniDocImageIndex\":\"203\",\"FileName\":\"invoice-1002.txt\"},"
+            + "{\"GlobalId\":\"G2\",\"OmniDocImageIndex\":\"999\",\"FileName\":\"missing.txt\"}]}")["DownloadResponse"];
+
+        Assert.Equal(2, downloads.Count);
+        Assert.Equal("G1", (string)downloads[0]["GlobalId"]);
+        Assert.Equal(File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "documents", "invoice-1002.txt")), Convert.FromBase64String((string)downloads[0]["ByteArray"]));
+        Assert.Equal("0", (string)downloads[0]["Error"][0]["Code"]);
+        Assert.Equal("G2", (string)downloads[1]["GlobalId"]);
+        Assert.Null((string)downloads[1]["ByteArray"]);
+        Assert.Equal("1", (string)downloads[1]["Error"][0]["Code"]);
+        Assert.Equal("Document 999 not found", (string)downloads[1]["Error"][0]["Description"]);
     }
 }
