@@ -7,7 +7,8 @@ using Newtonsoft.Json;
 namespace SearchAndDownloadAPI_REST
 {
     /// <summary>
-    /// Passes searches and downloads on to the document archive and maps its answers to the service's contracts.
+    /// Passes searches and downloads on to the document archive and maps its answers to the
+    /// service's contracts.
     /// </summary>
     public class Service : IService
     {

@@ -108,7 +108,6 @@ namespace Stubs.Archive
                         NGOSearchDocumentExt_Output = new NGOSearchDocumentExtOutput_res
                         {
                             Status = "0",
-                            NoOfRecordsFetched = hits.Count.ToString(),
                             SearchResults = hits.Count > 0 ? new SearchResults_res { SearchResult = hits } : null
                         }
                     }
