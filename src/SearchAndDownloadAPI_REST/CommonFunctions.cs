@@ -48,7 +48,7 @@ namespace SearchAndDownloadAPI_REST
                 string condition = "<condition attribute='{0}' operator='{1}' value='{2}'/>";
                 foreach (var item in conditions)
                 {
-                    var itemData = item.Split(':');
+                    var itemData = item.Split(new[] { ':' }, 3);
                     if (itemData.Count() == 3)
                     {
                         // Only the value is XML-escaped; attribute and operator go in as given, so

@@ -23,6 +23,7 @@ public class CommonFunctionsTests
             Record("account", "Smith & Sons", "York", 30),
             Record("account", "Jones", "York", 50),
             Record("contact", "Smith & Sons", "York", 90),
+            Record("account", "Open 09:00-17:00", "York", 20),
         });
 
         Entity found = CommonFunctions.GetEntityDetails(service, "account", new[] { "name", "city" },
@@ -30,5 +31,10 @@ public class CommonFunctionsTests
 
         Assert.Equal("account", found.LogicalName);
         Assert.Equal(30, found["revenue"]);
+
+        found = CommonFunctions.GetEntityDetails(service, "account", new string[0],
+            new[] { "name:eq:Open 09:00-17:00" }, "revenue", true);
+
+        Assert.Equal(20, found["revenue"]);
     }
 }
