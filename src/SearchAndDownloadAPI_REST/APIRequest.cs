@@ -23,10 +23,9 @@ namespace SearchAndDownloadAPI_REST
                 HttpWebRequest httpRequest = (HttpWebRequest)WebRequest.Create(url);
                 httpRequest.Method = "POST";
                 httpRequest.ContentType = "application/json";
-                var data = request;
                 // ContentLength must equal the UTF-8 byte count, not the character count;
                 // multi-byte characters would otherwise give a wrong length.
-                httpRequest.ContentLength = Encoding.UTF8.GetByteCount(data);
+                httpRequest.ContentLength = Encoding.UTF8.GetByteCount(request);
                 // 100000 ms, that is 100 seconds, for the whole request.
                 httpRequest.Timeout = 100000;
                 // A null proxy skips system proxy detection, so the call connects directly.
@@ -38,7 +37,7 @@ namespace SearchAndDownloadAPI_REST
                     {
                         return false;
                     }
-                    byte[] byteArray = Encoding.UTF8.GetBytes(data);
+                    byte[] byteArray = Encoding.UTF8.GetBytes(request);
                     stream.Write(byteArray, 0, byteArray.Length);
                     stream.Close();
                 }
@@ -47,8 +46,7 @@ namespace SearchAndDownloadAPI_REST
                 {
                     StreamReader sr = new StreamReader(httpResponse.GetResponseStream(),
                                                         System.Text.Encoding.UTF8);
-                    String sResponce = sr.ReadToEnd();                    
-                    response = sResponce;
+                    response = sr.ReadToEnd();
                     if (httpResponse != null)
                         httpResponse.Close();
                 }
@@ -77,8 +75,7 @@ namespace SearchAndDownloadAPI_REST
                 {
                     StreamReader sr = new StreamReader(httpResponse.GetResponseStream(),
                                                         System.Text.Encoding.UTF8);
-                    String sResponce = sr.ReadToEnd();
-                    response = sResponce;
+                    response = sr.ReadToEnd();
                     if (httpResponse != null)
                         httpResponse.Close();
                 }
